@@ -2,7 +2,7 @@ using Microsoft.Win32;
 
 namespace MyClasses
 {
-   static class RegistryReader
+   public static class RegistryReader
    {
       private static RegistryKey _key;
 
