@@ -15,10 +15,14 @@ namespace System.Progress
       private static Label _lbl = new Label();
       /// <summary>
       /// Holds the chosen DisplayType as a string, and the update methods compare against it. Until
-      /// an overload that takes a DisplayType has run, it stays null and updates go to the text
-      /// box.
+      /// InitializeBox has run, it stays null and updates go to the text box.
       /// </summary>
       private static string _displaySelected;
+
+      static ProgressBox()
+      {
+         _frm.FormClosing += _frm_FormClosing;
+      }
 
       public static void UpdateProgressBox(int Progress, string Text)
       {
@@ -86,28 +90,19 @@ namespace System.Progress
       }
 
       /// <summary>
-      /// Always shows the text box view. _displaySelected is left as it was, so a label view chosen
-      /// earlier still sends updates to the label.
+      /// Always shows the text box view.
       /// </summary>
       public static void InitializeBox(string Title, int MaxValue, int MinValue)
       {
-         // Every call adds the handler again. After several calls, one close request runs Reset
-         // once for each time the handler was added.
-         _frm.FormClosing += _frm_FormClosing;
-
-         // Maximum is set before Value and Minimum. A MinValue greater than the current Maximum
-         // would throw.
          _progressBar.Maximum = MaxValue;
          _progressBar.Width = 227;
-         _progressBar.Value = 0;
          _progressBar.Minimum = MinValue;
+         _progressBar.Value = MinValue;
 
          //Text box
          _txt.Top = _progressBar.Height + 3;
          _txt.Width = 227;
-         // Uses the form's height and the text box's height from before the form is resized below.
-         // The height is not taken from the final 300.
-         _txt.Height = _frm.Height - _txt.Height - 10;
+         _displaySelected = DisplayType.RICHTEXTBOXVIEW.ToString();
 
 
 
@@ -117,9 +112,11 @@ namespace System.Progress
          //Form
          _frm.Width = 245;
          _frm.Height = 300;
+         _txt.Height = _frm.Height - 30;
          _frm.StartPosition = FormStartPosition.CenterScreen;
          _frm.TopMost = true;
          _frm.Text = Title;
+         _frm.Controls.Clear();
          _frm.Controls.Add(_progressBar);
          _frm.Controls.Add(_txt);
          _frm.Show();
@@ -136,8 +133,7 @@ namespace System.Progress
       }
 
       /// <summary>
-      /// Controls are added on every call. The same control instance is not duplicated, but a label
-      /// and a text box added by earlier calls both stay on the form.
+      /// Each call leaves on the form only the bar and the view that it shows.
       /// </summary>
       public static void InitializeBox(string Title, int MaxValue, int MinValue, DisplayType ProgressBox_DisplayType)
       {
@@ -146,7 +142,7 @@ namespace System.Progress
          _progressBar.Maximum = MaxValue;
          DisplayType displayType = ProgressBox_DisplayType;
          _progressBar.Width = 227;
-         _progressBar.Value = 0;
+         _progressBar.Value = MinValue;
 
          _txt.Width = 227;
          _txt.Height = _frm.Height - _txt.Height - 10;
@@ -156,6 +152,7 @@ namespace System.Progress
          _frm.StartPosition = FormStartPosition.CenterScreen;
          _frm.TopMost = true;
          _frm.Text = Title;
+         _frm.Controls.Clear();
          _frm.Controls.Add(_progressBar);
          switch (displayType)
          {
@@ -197,7 +194,7 @@ namespace System.Progress
          _progressBar.Maximum = MaxValue;
          DisplayType displayType = ProgressBox_DisplayType;
          _progressBar.Width = 227;
-         _progressBar.Value = 0;
+         _progressBar.Value = MinValue;
 
          _txt.Width = 227;
          _txt.Height = _frm.Height - _txt.Height - 10;
@@ -208,6 +205,7 @@ namespace System.Progress
          _frm.StartPosition = FormStartPosition.CenterScreen;
          _frm.TopMost = true;
          _frm.Text = Title;
+         _frm.Controls.Clear();
          _frm.Controls.Add(_progressBar);
          _frm.Height = boxHeight;
 
@@ -249,7 +247,7 @@ namespace System.Progress
 
       }
       /// <summary>
-      /// ProgressBox_Style and boxWidth are not read, and the form width is always 245.
+      /// ProgressBox_Style is the border style of the text box or label that it shows.
       /// </summary>
       public static void InitializeBox(string Title, int MaxValue, int MinValue, DisplayType ProgressBox_DisplayType, Border ProgressBox_Border, BorderStyle ProgressBox_Style, int boxHeight, int boxWidth)
       {
@@ -260,13 +258,14 @@ namespace System.Progress
          _progressBar.Maximum = MaxValue;
          DisplayType displayType = ProgressBox_DisplayType;
          _progressBar.Width = 227;
-         _progressBar.Value = 0;
+         _progressBar.Value = MinValue;
          _txt.Width = 227;
          _txt.Height = _frm.Height - _txt.Height - 10;
-         _frm.Width = 245;
+         _frm.Width = boxWidth;
          _frm.StartPosition = FormStartPosition.CenterScreen;
          _frm.TopMost = true;
          _frm.Text = Title;
+         _frm.Controls.Clear();
          _frm.Controls.Add(_progressBar);
 
          //Form
@@ -278,6 +277,7 @@ namespace System.Progress
                _txt.Width = 227;
                _txt.Top = _progressBar.Height + 3;
                _txt.Height = _frm.Height - 30;
+               _txt.BorderStyle = ProgressBox_Style;
                _frm.Controls.Add(_txt);
                _displaySelected = DisplayType.RICHTEXTBOXVIEW.ToString();
 
@@ -286,6 +286,7 @@ namespace System.Progress
             case DisplayType.LABELVIEW:
                _lbl.Width = 227;
                _lbl.Top = _progressBar.Height + 3;
+               _lbl.BorderStyle = ProgressBox_Style;
                _frm.Controls.Add(_lbl);
                _displaySelected = DisplayType.LABELVIEW.ToString();
                break;
@@ -311,11 +312,11 @@ namespace System.Progress
       }
 
       /// <summary>
-      /// Hides the window and sets the bar back to zero. Text already in the text box stays.
+      /// Hides the window and sets the bar back to its minimum. Text already in the text box stays.
       /// </summary>
       public static void Reset()
       {
-         _progressBar.Value = 0;
+         _progressBar.Value = _progressBar.Minimum;
          _frm.Hide();
       }
    }
