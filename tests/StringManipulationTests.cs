@@ -1,3 +1,5 @@
+using System.Globalization;
+using System.Threading;
 using garmetec.Classes;
 using Xunit;
 
@@ -29,6 +31,17 @@ namespace Program.Tests
       {
          Assert.Equal(1234.5, _strings.ConvertMoneyStringToDouble("R 1,234.50"));
          Assert.Equal(0, _strings.ConvertMoneyStringToDouble(""));
+
+         CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+         Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+         try
+         {
+            Assert.Equal(1234.5, _strings.ConvertMoneyStringToDouble("R 1,234.50"));
+         }
+         finally
+         {
+            Thread.CurrentThread.CurrentCulture = culture;
+         }
       }
 
       [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text.RegularExpressions;
 
 namespace garmetec.Classes
@@ -96,8 +97,7 @@ namespace garmetec.Classes
       {
          if (Money != string.Empty)
          {
-            // Splitting on a plain full stop depends on the current culture using "." for decimals
-            // when double.Parse runs.
+            // The full stop is the decimal point whatever the current culture.
             string[] splt = Split(Money, '.');
 
             if (splt.Length > 1 && (splt[1].ToString().Length == 2 || splt[1].Length > 1))
@@ -105,7 +105,7 @@ namespace garmetec.Classes
                Money = RemoveNonNumber(Money, true);
             }
 
-            return double.Parse(Money);
+            return double.Parse(Money, CultureInfo.InvariantCulture);
          }
          else
          {
