@@ -57,10 +57,12 @@ namespace MyClasses
 
          try
          {
-            // The static field is overwritten with the subkey, which is neither closed nor shared
-            // safely between threads.
-            _key = _key.OpenSubKey(PathInRegisty);
-            return _key.GetValue(Key).ToString();
+            // The static field holds the hive and is not shared safely between threads. The subkey
+            // is closed after each read.
+            using (RegistryKey subKey = _key.OpenSubKey(PathInRegisty))
+            {
+               return subKey.GetValue(Key).ToString();
+            }
          }
          catch
          {
