@@ -25,9 +25,7 @@ namespace MyClasses
       /// </summary>
       public static string Read(ClassRegistryHives ClassRegistryHives, string PathInRegisty, string Key)
       {
-         ClassRegistryHives classRegistryHives = ClassRegistryHives;
-
-         switch (classRegistryHives)
+         switch (ClassRegistryHives)
          {
             case ClassRegistryHives.CurrentUser:
                _key = Registry.CurrentUser;
@@ -66,7 +64,7 @@ namespace MyClasses
          }
          catch
          {
-            return "The key was not found in " + classRegistryHives.ToString() + "\\" + PathInRegisty + "\\" + Key;
+            return "The key was not found in " + ClassRegistryHives.ToString() + "\\" + PathInRegisty + "\\" + Key;
          }
 
       }
