@@ -140,7 +140,6 @@ namespace System.Progress
          ProgressBarMaxValue = MaxValue;
          _progressBar.Minimum = MinValue;
          _progressBar.Maximum = MaxValue;
-         DisplayType displayType = ProgressBox_DisplayType;
          _progressBar.Width = 227;
          _progressBar.Value = MinValue;
 
@@ -154,7 +153,7 @@ namespace System.Progress
          _frm.Text = Title;
          _frm.Controls.Clear();
          _frm.Controls.Add(_progressBar);
-         switch (displayType)
+         switch (ProgressBox_DisplayType)
          {
             case DisplayType.RICHTEXTBOXVIEW:
                _txt.Width = 227;
@@ -187,12 +186,9 @@ namespace System.Progress
       /// </summary>
       public static void InitializeBox(string Title, int MaxValue, int MinValue, DisplayType ProgressBox_DisplayType,   Border ProgressBox_Border, int boxHeight, int boxWidth)
       {
-         Border formBorder = ProgressBox_Border;
-
          ProgressBarMaxValue = MaxValue;
          _progressBar.Minimum = MinValue;
          _progressBar.Maximum = MaxValue;
-         DisplayType displayType = ProgressBox_DisplayType;
          _progressBar.Width = 227;
          _progressBar.Value = MinValue;
 
@@ -209,7 +205,7 @@ namespace System.Progress
          _frm.Controls.Add(_progressBar);
          _frm.Height = boxHeight;
 
-         switch (displayType)
+         switch (ProgressBox_DisplayType)
          {
             case DisplayType.RICHTEXTBOXVIEW:
                _txt.Width = 227;
@@ -228,7 +224,7 @@ namespace System.Progress
 
          }
 
-         switch (formBorder)
+         switch (ProgressBox_Border)
          {
             case Border.FIXEDDIALOG:
                _frm.FormBorderStyle = FormBorderStyle.FixedDialog;
@@ -251,12 +247,9 @@ namespace System.Progress
       /// </summary>
       public static void InitializeBox(string Title, int MaxValue, int MinValue, DisplayType ProgressBox_DisplayType, Border ProgressBox_Border, BorderStyle ProgressBox_Style, int boxHeight, int boxWidth)
       {
-         Border formBorder = ProgressBox_Border;
-
          ProgressBarMaxValue = MaxValue;
          _progressBar.Minimum = MinValue;
          _progressBar.Maximum = MaxValue;
-         DisplayType displayType = ProgressBox_DisplayType;
          _progressBar.Width = 227;
          _progressBar.Value = MinValue;
          _txt.Width = 227;
@@ -271,7 +264,7 @@ namespace System.Progress
          //Form
          _frm.Height = boxHeight;
 
-         switch (displayType)
+         switch (ProgressBox_DisplayType)
          {
             case DisplayType.RICHTEXTBOXVIEW:
                _txt.Width = 227;
@@ -292,7 +285,7 @@ namespace System.Progress
                break;
 
          }
-         switch (formBorder)
+         switch (ProgressBox_Border)
          {
             case Border.FIXEDDIALOG:
                _frm.FormBorderStyle = FormBorderStyle.FixedDialog;
