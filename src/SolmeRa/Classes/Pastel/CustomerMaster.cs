@@ -12,7 +12,6 @@ namespace SolmeRa.Classes.Pastel
    {
       PsqlCommand _command;
       PsqlDataAdapter _adapter;
-      string[] _details;
 
       public CustomerMaster(PsqlConnection connection, bool CompactQuerie)
       {
@@ -55,7 +54,7 @@ namespace SolmeRa.Classes.Pastel
             if (this.Columns[index].ColumnName.Contains("BalanceThis") || this.Columns[index].ColumnName.Contains("BalanceLast"))
             {
                // The last two characters of the column name are the period. BalanceThis07 gives 7.
-               if (int.Parse(this.Columns[Columns[index].ColumnName].ColumnName.Substring(Columns[index].ColumnName.Length - 2, 2)) <= int.Parse(EndPeriod) || this.Columns[index].ColumnName.Contains("BalanceLast"))
+               if (int.Parse(this.Columns[index].ColumnName.Substring(Columns[index].ColumnName.Length - 2, 2)) <= int.Parse(EndPeriod) || this.Columns[index].ColumnName.Contains("BalanceLast"))
                {
                   balance += double.Parse(Rows[rowIndex][index].ToString());
                   AllBalances.Add(this.Columns[index].ColumnName, this.Rows[rowIndex][index].ToString());
