@@ -15,12 +15,12 @@ namespace SolmeRa.Classes.Pastel
       /// <summary>
       /// The connection is expected to be open already, or Fill opens and closes it.
       /// </summary>
-      public LedgerParameters(PsqlConnection _connection)
+      public LedgerParameters(PsqlConnection connection)
       {
 
          _adapter = new PsqlDataAdapter();
 
-         using (_command = _connection.CreateCommand())
+         using (_command = connection.CreateCommand())
          {
             _command.CommandType = CommandType.Text;
 

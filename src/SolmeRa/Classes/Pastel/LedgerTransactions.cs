@@ -5,16 +5,15 @@ namespace SolmeRa.Classes.Pastel
 {
    public class LedgerTransactions : DataTable
    {
-      DataTable _ledgerTransactionsSet;
       PsqlCommand _command;
       PsqlDataAdapter _adapter;
 
-      public LedgerTransactions(PsqlConnection pconnecter)
+      public LedgerTransactions(PsqlConnection connection)
       {
 
          _adapter = new PsqlDataAdapter();
 
-         using (_command = pconnecter.CreateCommand())
+         using (_command = connection.CreateCommand())
          {
             _command.CommandText = @"SELECT *  FROM LedgerTransactions ";
 
@@ -29,11 +28,11 @@ namespace SolmeRa.Classes.Pastel
       /// positional, so they must be added in the order of the ? marks: account first, then the
       /// period start, then the period end.
       /// </summary>
-      public LedgerTransactions(PsqlConnection pconnecter, string Code, string PeriodStart, string PeriodEnd, bool ThisYear)
+      public LedgerTransactions(PsqlConnection connection, string Code, string PeriodStart, string PeriodEnd, bool ThisYear)
       {
          _adapter = new PsqlDataAdapter();
 
-         using (_command = pconnecter.CreateCommand())
+         using (_command = connection.CreateCommand())
          {
             _command.CommandText = @"SELECT GDC,AccNumber,Description,DDate,Amount,Refrence,JobCode FROM LedgerTransactions WHERE  GDC='D' AND AccNumber=? AND  PPeriod between ? AND  ? ORDER BY DDate";
 
