@@ -100,7 +100,7 @@ namespace garmetec.Classes
             // The full stop is the decimal point whatever the current culture.
             string[] splt = Split(Money, '.');
 
-            if (splt.Length > 1 && (splt[1].ToString().Length == 2 || splt[1].Length > 1))
+            if (splt.Length > 1 && splt[1].Length > 1)
             {
                Money = RemoveNonNumber(Money, true);
             }
@@ -136,7 +136,7 @@ namespace garmetec.Classes
 
          for (int index = 0; index < l.Length; index++)
          {
-            if (Convert.ToString(l[index]).Contains("\\"))
+            if (l[index] == '\\')
             {
                l[index] = '/';
             }
@@ -160,7 +160,7 @@ namespace garmetec.Classes
 
          for (int index = 0; index < l.Length; index++)
          {
-            if (Convert.ToString(l[index]).Contains("\\"))
+            if (l[index] == '\\')
             {
                l[index] = '/';
             }
